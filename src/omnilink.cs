@@ -101,6 +101,7 @@ namespace Omnilink
 
     class SOGEXPERT
     {
+        private string urlApi = new omnilink().confFile("out", "urlApi");
 
         /// <summary>
         /// Blocks the calling thread on .Result; a failed request or a non-JSON body throws to the
@@ -112,7 +113,7 @@ namespace Omnilink
             string status="";
             using (var client = new HttpClient())
             {
-                using (var request = new HttpRequestMessage(new HttpMethod("POST"), "https://api.sogexpert.com/auth"))
+                using (var request = new HttpRequestMessage(new HttpMethod("POST"), urlApi + "/auth"))
                 {
                     request.Headers.TryAddWithoutValidation("accept", "application/json");
                     // JsonConvert.ToString quotes and escapes the login and password, so quotes or
@@ -153,7 +154,7 @@ namespace Omnilink
             {
                 using (var client = new HttpClient())
                 {
-                    using (var request = new HttpRequestMessage(new HttpMethod("POST"), "https://api.sogexpert.com/liciel/auth"))
+                    using (var request = new HttpRequestMessage(new HttpMethod("POST"), urlApi + "/liciel/auth"))
                     {
                         request.Headers.TryAddWithoutValidation("accept", "application/json");
                         request.Headers.TryAddWithoutValidation("Authorization", apiToken);
@@ -231,7 +232,7 @@ namespace Omnilink
             {
                 using (var client = new HttpClient())
                 {
-                    using (var request = new HttpRequestMessage(new HttpMethod("POST"), "https://api.sogexpert.com/liciel/userinfo"))
+                    using (var request = new HttpRequestMessage(new HttpMethod("POST"), urlApi + "/liciel/userinfo"))
                     {
                         request.Headers.TryAddWithoutValidation("accept", "application/json");
                         request.Headers.TryAddWithoutValidation("Authorization", userToken);
@@ -276,7 +277,7 @@ namespace Omnilink
             {
                 using (var client = new HttpClient())
                 {
-                    using (var request = new HttpRequestMessage(new HttpMethod("POST"), "https://api.sogexpert.com/liciel/liste"))
+                    using (var request = new HttpRequestMessage(new HttpMethod("POST"), urlApi + "/liciel/liste"))
                     {
                         request.Headers.TryAddWithoutValidation("accept", "application/json");
                         request.Headers.TryAddWithoutValidation("Authorization", userToken);
@@ -314,7 +315,7 @@ namespace Omnilink
             {
                 using (var client = new HttpClient())
                 {
-                    using (var request = new HttpRequestMessage(new HttpMethod("POST"), "https://api.sogexpert.com/liciel/societes"))
+                    using (var request = new HttpRequestMessage(new HttpMethod("POST"), urlApi + "/liciel/societes"))
                     {
                         request.Headers.TryAddWithoutValidation("accept", "application/json");
                         request.Headers.TryAddWithoutValidation("Authorization", APIToken);
@@ -353,7 +354,7 @@ namespace Omnilink
             {
                 using (var client = new HttpClient())
                 {
-                    using (var request = new HttpRequestMessage(new HttpMethod("POST"), "https://api.sogexpert.com/liciel/operateurs"))
+                    using (var request = new HttpRequestMessage(new HttpMethod("POST"), urlApi + "/liciel/operateurs"))
                     {
                         
                         request.Headers.TryAddWithoutValidation("accept", "application/json");
@@ -372,9 +373,7 @@ namespace Omnilink
                         }
                         else
                         {
-                            // Unlike the sibling methods, the text and caption arguments here are
-                            // swapped and no reason phrase is shown.
-                            MessageBox.Show("Erreur","Connexion à SOGEXPERT perdue ; Merci de relancer Omnilink");
+                            MessageBox.Show("Connexion à SOGEXPERT perdue ; Merci de relancer Omnilink", "Erreur");
                             return new JArray();
                         }
                     }
@@ -394,7 +393,7 @@ namespace Omnilink
         {
             using (var client = new HttpClient())
             {
-                using (var request = new HttpRequestMessage(new HttpMethod("POST"), "https://api.sogexpert.com/liciel/detail"))
+                using (var request = new HttpRequestMessage(new HttpMethod("POST"), urlApi + "/liciel/detail"))
                 {
                     request.Headers.TryAddWithoutValidation("accept", "application/json");
                     request.Headers.TryAddWithoutValidation("Authorization", userToken);
