@@ -7,10 +7,10 @@ namespace Omnilink
     public class Mdb_Config
     {
         /// <summary>
-        /// Captured once from the working directory at startup, not from the executable's folder,
-        /// so both config paths depend on where the program was launched.
+        /// Captured once at startup from the executable's folder, so both config paths stay the
+        /// same wherever the program is launched from.
         /// </summary>
-        private static string prgmPath = Environment.CurrentDirectory;
+        private static string prgmPath = AppDomain.CurrentDomain.BaseDirectory.TrimEnd('\\', '/');
         public string defaultConfigFile = (prgmPath + "\\config.txt");
         public string CheminLiciel;
 

@@ -214,10 +214,11 @@ namespace Omnilink
                     
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
-                // Any exception, including a missing token field, ends here and returns whatever
-                // token held, normally an empty string, with no message.
+                // Any exception, including a missing token field, ends here: its message is shown
+                // and whatever token held, normally an empty string, is returned.
+                MessageBox.Show("Erreur :\r" + ex.Message + "\r", "Erreur de connexion", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return token;
             }
         }

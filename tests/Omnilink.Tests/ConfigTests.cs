@@ -20,7 +20,7 @@ namespace Omnilink.Tests
             string folder = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N")) + "/";
             Directory.CreateDirectory(folder);
             File.WriteAllText(folder + "LICIEL_Dossiers.mdb", "");
-            File.WriteAllText(Path.Combine(Environment.CurrentDirectory, "config.txt"), folder);
+            File.WriteAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "config.txt"), folder);
 
             Assert.Equal(folder + "LICIEL_Dossiers.mdb", new Dossier_LICIEL().configuration());
         }
@@ -30,7 +30,7 @@ namespace Omnilink.Tests
         {
             Mdb_Config config = new Mdb_Config();
             string absolute = Path.GetTempFileName();
-            File.WriteAllText(Path.Combine(Environment.CurrentDirectory, "beside.txt"), "");
+            File.WriteAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "beside.txt"), "");
 
             Assert.True(config.testExist("beside.txt", true));
             Assert.True(config.testExist(absolute, false));
