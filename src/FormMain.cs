@@ -39,19 +39,19 @@ namespace Omnilink
                 if (userToken == "")
                     return;
 
-                JObject user = sogexpert.GetUserInfoAsync(userToken);
+                JObject user = sogexpert.GetUserInfo(userToken);
                 labelUtilisateur.Text = user["prenom"] + " " + user["nom"];
 
                 comboBoxAgence.Items.Clear();
-                foreach (JToken agence in sogexpert.getListAgenceAsync(apiToken, textBoxSociete.Text))
+                foreach (JToken agence in sogexpert.getListAgence(apiToken, textBoxSociete.Text))
                     comboBoxAgence.Items.Add(agence["nom"].ToString());
 
                 comboBoxOperateur.Items.Clear();
-                foreach (JToken operateur in sogexpert.getListOperateurAsync(apiToken, textBoxSociete.Text))
+                foreach (JToken operateur in sogexpert.getListOperateur(apiToken, textBoxSociete.Text))
                     comboBoxOperateur.Items.Add(operateur["nom"].ToString());
 
                 listBoxDossiers.Items.Clear();
-                dossiers = sogexpert.getListDossierAsync(userToken);
+                dossiers = sogexpert.getListDossier(userToken);
                 foreach (JToken dossier in dossiers)
                     listBoxDossiers.Items.Add(dossier["reference"].ToString());
             }

@@ -224,10 +224,9 @@ namespace Omnilink
         }
 
         /// <summary>
-        /// Despite the name this call is synchronous; an empty token skips the request and yields
-        /// an empty object.
+        /// An empty token skips the request and yields an empty object.
         /// </summary>
-        public JObject GetUserInfoAsync(string userToken)
+        public JObject GetUserInfo(string userToken)
         {
             if (userToken.Length>0)
             {
@@ -270,9 +269,9 @@ namespace Omnilink
         }
 
         /// <summary>
-        /// Synchronous; the response body must be a JSON array, otherwise parsing throws.
+        /// The response body must be a JSON array, otherwise parsing throws.
         /// </summary>
-        public JArray getListDossierAsync(string userToken)
+        public JArray getListDossier(string userToken)
         {
             if (userToken.Length > 0)
             {
@@ -310,7 +309,7 @@ namespace Omnilink
         /// <summary>
         /// The company list is requested with the API token, not a user token.
         /// </summary>
-        public JArray getListAgenceAsync(string APIToken, string CodeAgence)
+        public JArray getListAgence(string APIToken, string CodeAgence)
         {
             if (APIToken.Length>0)
             {
@@ -349,7 +348,7 @@ namespace Omnilink
             
         }
 
-        public JArray getListOperateurAsync(string APIToken, string CodeAgence)
+        public JArray getListOperateur(string APIToken, string CodeAgence)
         {
             if (APIToken.Length > 0)
             {

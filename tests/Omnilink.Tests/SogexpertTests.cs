@@ -62,7 +62,7 @@ namespace Omnilink.Tests
             string userToken = sogexpert.getUserToken(apiToken, "jdupont", "liciel1001", "1001");
             Assert.NotEqual("", userToken);
 
-            Assert.Equal("Dupont", sogexpert.GetUserInfoAsync(userToken)["nom"].ToString());
+            Assert.Equal("Dupont", sogexpert.GetUserInfo(userToken)["nom"].ToString());
         }
 
         [Fact]
@@ -70,7 +70,7 @@ namespace Omnilink.Tests
         {
             string userToken = UserToken();
 
-            JArray dossiers = sogexpert.getListDossierAsync(userToken);
+            JArray dossiers = sogexpert.getListDossier(userToken);
             Assert.Equal(new[] { "LYO-2026-001", "LYO-2026-002" }, dossiers.Select(d => d["reference"].ToString()));
 
             JObject detail = sogexpert.getDetail(userToken, dossiers[1]["dossier_id"].ToString());
@@ -83,17 +83,17 @@ namespace Omnilink.Tests
         {
             string apiToken = ApiToken();
 
-            Assert.Equal(new[] { "Agence de Nantes" }, sogexpert.getListAgenceAsync(apiToken, "1002").Select(a => a["nom"].ToString()));
-            Assert.Equal(new[] { "Luc Bernard", "Sophie Petit" }, sogexpert.getListOperateurAsync(apiToken, "1001").Select(o => o["nom"].ToString()));
+            Assert.Equal(new[] { "Agence de Nantes" }, sogexpert.getListAgence(apiToken, "1002").Select(a => a["nom"].ToString()));
+            Assert.Equal(new[] { "Luc Bernard", "Sophie Petit" }, sogexpert.getListOperateur(apiToken, "1001").Select(o => o["nom"].ToString()));
         }
 
         [Fact]
         public void EmptyTokenGivesEmptyResultsWithoutRequest()
         {
-            Assert.Empty(sogexpert.GetUserInfoAsync(""));
-            Assert.Empty(sogexpert.getListDossierAsync(""));
-            Assert.Empty(sogexpert.getListAgenceAsync("", "1001"));
-            Assert.Empty(sogexpert.getListOperateurAsync("", "1001"));
+            Assert.Empty(sogexpert.GetUserInfo(""));
+            Assert.Empty(sogexpert.getListDossier(""));
+            Assert.Empty(sogexpert.getListAgence("", "1001"));
+            Assert.Empty(sogexpert.getListOperateur("", "1001"));
         }
     }
 }
