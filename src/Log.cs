@@ -39,8 +39,6 @@ namespace Omnilink
                 String pathFolder = System.IO.Path.GetDirectoryName(System.Reflection.Assembly.GetEntryAssembly().Location) + "\\data\\log\\";
                 String pathFile = String.Format("{0}{1}", pathFolder, fileName);
 
-                string fileNameForZip = ".\\" + pathFile + ".zip";
-
                 if (!Directory.Exists(pathFolder))
                 {
                     Directory.CreateDirectory(pathFolder);

@@ -21,14 +21,12 @@ namespace Omnilink
         { 
             if (config)
                 {
-                string debugCheminConfig = prgmPath + "\\" + fileToTest;
-                return File.Exists(debugCheminConfig);
+                return File.Exists(prgmPath + "\\" + fileToTest);
                 }
             
             else
                 {
-                string debugCheminConfig = fileToTest;
-                return File.Exists(debugCheminConfig);
+                return File.Exists(fileToTest);
                 }
                 
          

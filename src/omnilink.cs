@@ -63,11 +63,9 @@ namespace Omnilink
                             configuration.Save(ConfigurationSaveMode.Modified);
                             ConfigurationManager.RefreshSection(configuration.AppSettings.SectionInformation.Name);
                         }
-                        string valueGet = "";
                         // This reads the cached section, which matches the file only because every
                         // write path refreshes it after saving.
-                        valueGet = ConfigurationManager.AppSettings.Get(key);
-                        return valueGet;
+                        return ConfigurationManager.AppSettings.Get(key);
                     };
 
                 // Adds the key when absent or overwrites it; both branches save and refresh so
@@ -238,14 +236,10 @@ namespace Omnilink
                         request.Headers.TryAddWithoutValidation("Authorization", userToken);
 
                         var response = client.SendAsync(request).Result;
-                        string ReponseStatus = response.StatusCode.ToString();
 
-                        if (ReponseStatus=="OK")
+                        if (response.StatusCode.ToString() == "OK")
                         {
-                            var responseString = response.Content.ReadAsStringAsync().Result;
-                            JObject json = JObject.Parse(responseString);
-                            
-                            return json;
+                            return JObject.Parse(response.Content.ReadAsStringAsync().Result);
                         }
                         else
                         {
@@ -283,12 +277,9 @@ namespace Omnilink
                         request.Headers.TryAddWithoutValidation("Authorization", userToken);
 
                         var response = client.SendAsync(request).Result;
-                        string ReponseStatus = response.StatusCode.ToString();
-                        if (ReponseStatus == "OK")
+                        if (response.StatusCode.ToString() == "OK")
                         {
-                            var responseString = response.Content.ReadAsStringAsync().Result;
-                            JArray json = JArray.Parse(responseString);
-                            return json;
+                            return JArray.Parse(response.Content.ReadAsStringAsync().Result);
                         }
                         else
                         {
@@ -326,12 +317,9 @@ namespace Omnilink
                         request.Content.Headers.ContentType =   MediaTypeHeaderValue.Parse("application/json");
 
                         var response = client.SendAsync(request).Result;
-                        string ReponseStatus = response.StatusCode.ToString();
-                        if (ReponseStatus == "OK")
+                        if (response.StatusCode.ToString() == "OK")
                         {
-                            var responseString = response.Content.ReadAsStringAsync().Result;
-                            JArray json = JArray.Parse(responseString);
-                            return json;
+                            return JArray.Parse(response.Content.ReadAsStringAsync().Result);
                         }
                         else
                         {
@@ -364,12 +352,9 @@ namespace Omnilink
 
    
                         var response = client.SendAsync(request).Result;
-                        string ReponseStatus = response.StatusCode.ToString();
-                        if (ReponseStatus == "OK")
+                        if (response.StatusCode.ToString() == "OK")
                         {
-                            var responseString = response.Content.ReadAsStringAsync().Result;
-                            JArray json = JArray.Parse(responseString);
-                            return json;
+                            return JArray.Parse(response.Content.ReadAsStringAsync().Result);
                         }
                         else
                         {
@@ -402,12 +387,9 @@ namespace Omnilink
                     request.Content.Headers.ContentType = MediaTypeHeaderValue.Parse("application/json");
 
                     var response = client.SendAsync(request).Result;
-                    string ReponseStatus = response.StatusCode.ToString();
-                    if (ReponseStatus=="OK")
+                    if (response.StatusCode.ToString() == "OK")
                     {
-                        string responseString = response.Content.ReadAsStringAsync().Result;
-                        JObject JObject = JObject.Parse(responseString);
-                        return JObject;
+                        return JObject.Parse(response.Content.ReadAsStringAsync().Result);
                     }
                     else
                     {
