@@ -109,7 +109,7 @@ namespace Omnilink.Properties {
         /// <summary>
         ///   Recherche une ressource localisée du type System.Drawing.Bitmap.
         /// </summary>
-        internal static System.Drawing.Bitmap Reset1010 {
+        internal static System.Drawing.Bitmap reset_1010 {
             get {
                 object obj = ResourceManager.GetObject("reset-1010", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
